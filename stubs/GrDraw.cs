@@ -1,0 +1,70 @@
+// STAND-IN: the page drawing of receipts, statements and claims (a renderer not part of the given
+// code). Each routine writes plain text naming the document, its dates and its page, in the fonts
+// and pen cc.FontPenNew made, so a printed page shows what was asked. See README.md.
+using System.Drawing;
+
+namespace WhiteNoise
+{
+    public static partial class cc
+    {
+        // Top left of the text, set by GrInitXy; the claim page and the age FreeB2Item and
+        // AgeFind chose.
+        public static float GrX, GrY;
+        public static int GrPage, GrAgeYmd;
+
+        public static void GrInitXy(string optionS)
+        {
+            GrX = 40f;
+            GrY = optionS == "RyoshuPrn" ? 30f : 40f;
+        }
+
+        private static void GrText(Graphics g, params string[] lineSA)
+        {
+            float y = GrY;
+            g.DrawRectangle(GrPen, GrX - 10f, GrY - 10f, 420f, 30f + lineSA.Length * GrFont.GetHeight(g));
+            foreach (string lineS in lineSA)
+            {
+                g.DrawString(lineS, GrFont, Brushes.Black, GrX, y);
+                y += GrFont.GetHeight(g);
+            }
+            g.DrawString("（代替の印刷です）", GrFontS, Brushes.Black, GrX, y + 10f);
+        }
+
+        public static void GrMainYoko(int ymd0, int ymd1, int ymd9, int option, Graphics g)
+        {
+            GrText(g, "領収書", "診療日  " + Ymd2Str(ymd0, 0) + " - " + Ymd2Str(ymd9, 0), "発行日  " + Ymd2Str(ymd1, 0), "1 ページ");
+        }
+
+        public static void GrMainMeisaiDay(int ymd0, int ymd9, int option, Graphics g)
+        {
+            GrText(g, "診療明細書（日単位）", "診療日  " + Ymd2Str(ymd0, 0), "発行日  " + Ymd2Str(ymd9, 0), "1 ページ");
+        }
+
+        public static void GrMainMeisaiMonth(ref int startLine, int ym, int ymd9, int option, Graphics g)
+        {
+            GrText(g, "診療明細書（月単位）", string.Format("診療月  {0}年{1}月", ym / 100, ym % 100), "発行日  " + Ymd2Str(ymd9, 0), string.Format("{0} 行目から", startLine + 1));
+            startLine += 1;
+        }
+
+        public static void FreeB2Item(int page)
+        {
+            GrPage = page;
+        }
+
+        public static void AgeFind(int ymd)
+        {
+            GrAgeYmd = ymd;
+        }
+
+        public static void GrRcptMain(Graphics g)
+        {
+            if (Menu == MrTest)
+            {
+                GrText(g, "レセプト テスト印刷", "基準日  " + Ymd2Str(GrAgeYmd, 0));
+                return;
+            }
+            int total = MnTotal > 0 ? MnTotal : 1;
+            GrText(g, "診療報酬請求書（レセプト）", string.Format("診療年月  {0}年{1}月", YM1st / 100, YM1st % 100), string.Format("{0} / {1} ページ", GrPage + 1, total));
+        }
+    }
+}

@@ -1,0 +1,169 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Threading;
+using System.Windows.Forms;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace WhiteNoise.Tests
+{
+    /// <summary>
+    /// Runs every test's window work on one thread, so FormMain's named mutex stays with it, and
+    /// answers the modal windows a step opens.
+    /// </summary>
+    internal static class Ui
+    {
+        private static readonly BlockingCollection<Action> Queue = new BlockingCollection<Action>();
+
+        public static readonly string ExeFolder = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/');
+
+        static Ui()
+        {
+            Thread thread = new Thread(() =>
+            {
+                foreach (Action action in Queue.GetConsumingEnumerable())
+                    action();
+            });
+            thread.IsBackground = true;
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+        }
+
+        public static void Run(Action action)
+        {
+            ExceptionDispatchInfo error = null;
+            using (ManualResetEventSlim done = new ManualResetEventSlim())
+            {
+                Queue.Add(() =>
+                {
+                    try
+                    {
+                        action();
+                    }
+                    catch (Exception ex)
+                    {
+                        error = ExceptionDispatchInfo.Capture(ex);
+                    }
+                    done.Set();
+                });
+                if (!done.Wait(TimeSpan.FromSeconds(120)))
+                    throw new TimeoutException("the window thread did not finish");
+            }
+            if (error != null)
+                error.Throw();
+        }
+
+        /// <summary>
+        /// The data folder ($HOME/WhiteNoise) emptied; HOME must be a temporary folder, as README's
+        /// test command gives it (Mono reads HOME once per process).
+        /// </summary>
+        public static string FreshData()
+        {
+            string home = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+            if (!home.StartsWith(Path.GetTempPath().TrimEnd('/')) && !home.StartsWith("/tmp"))
+                throw new InvalidOperationException("run the tests with HOME=$(mktemp -d), as README says");
+            string data = Path.Combine(home, "WhiteNoise");
+            if (Directory.Exists(data))
+                Directory.Delete(data, true);
+            Directory.SetCurrentDirectory(ExeFolder);
+            return data;
+        }
+
+        /// <summary>Lets the window thread handle its messages for ms milliseconds.</summary>
+        public static void Pump(int ms)
+        {
+            Stopwatch sw = Stopwatch.StartNew();
+            while (sw.ElapsedMilliseconds < ms)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        /// <summary>
+        /// Runs step while a timer hands each new modal window to answer (which closes it or sets
+        /// its DialogResult); message boxes are closed by default. Returns the message box texts.
+        /// </summary>
+        public static List<string> Answering(Action step, Func<Form, bool> answer = null)
+        {
+            List<string> texts = new List<string>();
+            HashSet<Form> before = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+            HashSet<Form> done = new HashSet<Form>();
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (sender, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (before.Contains(form) || done.Contains(form) || !form.Visible)
+                        continue;
+                    if (form.GetType().Name == "MessageBoxForm")
+                    {
+                        done.Add(form);
+                        texts.Add(MessageText(form));
+                        if (answer == null || !answer(form))
+                            form.Close();
+                    }
+                    else if (form.Modal && answer != null && answer(form))
+                    {
+                        done.Add(form);
+                    }
+                }
+            };
+            timer.Start();
+            try
+            {
+                step();
+            }
+            finally
+            {
+                timer.Stop();
+                timer.Dispose();
+            }
+            return texts;
+        }
+
+        public static string MessageText(Form messageBox)
+        {
+            FieldInfo field = messageBox.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+            return (string) field.GetValue(messageBox);
+        }
+
+        public static object Get(object target, string name)
+        {
+            Type type = target as Type ?? target.GetType();
+            FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public);
+            return field.GetValue(target is Type ? null : target);
+        }
+
+        public static void Set(object target, string name, object value)
+        {
+            FieldInfo field = target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+            field.SetValue(target, value);
+        }
+
+        public static object Call(object target, string name, params object[] args)
+        {
+            MethodInfo method = target.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+            try
+            {
+                return method.Invoke(target, args);
+            }
+            catch (TargetInvocationException ex)
+            {
+                ExceptionDispatchInfo.Capture(ex.InnerException).Throw();
+                throw;
+            }
+        }
+
+        public static T Control<T>(Form form, string name) where T : Control
+        {
+            return (T) Get(form, name);
+        }
+    }
+}
