@@ -25,10 +25,18 @@ namespace WhiteNoise.Tests
 
         static Ui()
         {
+            // Application.Run's loop, not DoEvents alone, hands X key events to the controls.
             Thread thread = new Thread(() =>
             {
-                foreach (Action action in Queue.GetConsumingEnumerable())
-                    action();
+                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 20 };
+                timer.Tick += (sender, e) =>
+                {
+                    Action action;
+                    while (Queue.TryTake(out action))
+                        action();
+                };
+                timer.Start();
+                Application.Run();
             });
             thread.IsBackground = true;
             thread.SetApartmentState(ApartmentState.STA);
