@@ -58,15 +58,21 @@ namespace WhiteNoise.Tests
             }
         }
 
-        /// <summary>The topmost visible window other than except, waited for up to 30 s.</summary>
+        /// <summary>
+        /// The topmost visible window other than except once it stays on top for 0.5 s (the
+        /// splash comes and goes), waited for up to 30 s.
+        /// </summary>
         public static string WaitTopWindow(string except)
         {
-            for (int i = 0; i < 300; i++)
+            string last = null;
+            for (int i = 0; i < 60; i++)
             {
                 string[] ids = Xdotool("search --onlyvisible --maxdepth 1 --name \"\"").Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
-                if (ids.Length > 1 && ids.Last() != except)
-                    return ids.Last();
-                Thread.Sleep(100);
+                string top = ids.Length > 1 && ids.Last() != except ? ids.Last() : null;
+                if (top != null && top == last)
+                    return top;
+                last = top;
+                Thread.Sleep(500);
             }
             throw new TimeoutException("no window came up");
         }
@@ -75,7 +81,6 @@ namespace WhiteNoise.Tests
         public static string Answer(string except, string typed, string key)
         {
             string id = WaitTopWindow(except);
-            Thread.Sleep(500);
             string[] geometry = Xdotool("getwindowgeometry --shell " + id).Split('\n');
             int x = int.Parse(geometry.First(l => l.StartsWith("X=")).Substring(2));
             int y = int.Parse(geometry.First(l => l.StartsWith("Y=")).Substring(2));

@@ -95,7 +95,6 @@ namespace WhiteNoise.Tests
             using (Child child = new Child(Ui.ExeFolder, PreparedData()))
             {
                 string menu = Child.WaitTopWindow(null);
-                System.Threading.Thread.Sleep(1000);
                 Files.Put(Path.Combine(child.Home, "WhiteNoise", "Patient.wtn"), 2126, BitConverter.GetBytes(12345));
                 Child.Xdotool("key --window " + menu + " Return");
                 Child.Answer(menu, "", "Return");
@@ -105,7 +104,6 @@ namespace WhiteNoise.Tests
             using (Child child = new Child(Ui.ExeFolder, prepare))
             {
                 string menu = Child.WaitTopWindow(null);
-                System.Threading.Thread.Sleep(1000);
                 Child.Xdotool("key --window " + menu + " Return");
                 Child.Answer(menu, "", "Return");
                 Assert.True(child.WaitKilled(10000));
