@@ -200,6 +200,7 @@ namespace WhiteNoise
             // 
             // printDialog1
             // 
+            this.printDialog1.Document = this.printDocument1;
             this.printDialog1.UseEXDialog = true;
             // 
             // Z_PrnDlg

@@ -104,22 +104,33 @@ namespace WhiteNoise.Tests
             HashSet<Form> before = new HashSet<Form>(Application.OpenForms.Cast<Form>());
             HashSet<Form> done = new HashSet<Form>();
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+            ExceptionDispatchInfo error = null;
             timer.Tick += (sender, e) =>
             {
                 foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                 {
                     if (before.Contains(form) || done.Contains(form) || !form.Visible)
                         continue;
-                    if (form.GetType().Name == "MessageBoxForm")
+                    try
                     {
-                        done.Add(form);
-                        texts.Add(MessageText(form));
-                        if (answer == null || !answer(form))
-                            form.Close();
+                        if (form.GetType().Name == "MessageBoxForm")
+                        {
+                            done.Add(form);
+                            texts.Add(MessageText(form));
+                            if (answer == null || !answer(form))
+                                form.Close();
+                        }
+                        else if (form.Modal && answer != null && answer(form))
+                        {
+                            done.Add(form);
+                        }
                     }
-                    else if (form.Modal && answer != null && answer(form))
+                    catch (Exception ex)
                     {
+                        // A failed answer closes the window so that the step can return.
+                        error = error ?? ExceptionDispatchInfo.Capture(ex);
                         done.Add(form);
+                        form.Close();
                     }
                 }
             };
@@ -133,7 +144,18 @@ namespace WhiteNoise.Tests
                 timer.Stop();
                 timer.Dispose();
             }
+            if (error != null)
+                error.Throw();
             return texts;
+        }
+
+        /// <summary>Presses the default button of Mono's print and file dialogs.</summary>
+        public static bool Accept(Form form)
+        {
+            if (form.GetType().FullName != "System.Windows.Forms.CommonDialog+DialogForm")
+                return false;
+            ((Button) form.AcceptButton).PerformClick();
+            return true;
         }
 
         public static string MessageText(Form messageBox)
