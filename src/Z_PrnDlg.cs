@@ -145,8 +145,12 @@ namespace WhiteNoise
                     // clip width 827 over bitmap width 2480 gives scale_x about 0.342 and a drawn
                     // width of about 848.
                     axis_y = -11f;     // 原紙の、縦位置の指定値
-                    scale_x = 1.025f * e.Graphics.VisibleClipBounds.Width / a_Bmp.Width;
-                    scale_y = 1.0286f * e.Graphics.VisibleClipBounds.Height / a_Bmp.Height;
+                    // Mono's printer Graphics reports an empty visible clip; the page stands in.
+                    RectangleF clip = e.Graphics.VisibleClipBounds;
+                    if (clip.Width <= 0f)
+                        clip = e.PageBounds;
+                    scale_x = 1.025f * clip.Width / a_Bmp.Width;
+                    scale_y = 1.0286f * clip.Height / a_Bmp.Height;
 
                     e.Graphics.DrawImage(a_Bmp, axis_x, axis_y, a_Bmp.Width * scale_x, a_Bmp.Height * scale_y);
                 }

@@ -852,7 +852,7 @@ namespace WhiteNoise
             PaperSize a5 = new PaperSize("A5", 583, 827);
             foreach (PaperSize size in doc.PrinterSettings.PaperSizes)
             {
-                if (size.Kind == PaperKind.A5)
+                if (size.Kind == PaperKind.A5 || size.PaperName == "A5")
                     a5 = size;
             }
             doc.DefaultPageSettings.PaperSize = a5;

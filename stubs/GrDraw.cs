@@ -21,13 +21,13 @@ namespace WhiteNoise
         private static void GrText(Graphics g, params string[] lineSA)
         {
             float y = GrY;
-            g.DrawRectangle(GrPen, GrX - 10f, GrY - 10f, 420f, 30f + lineSA.Length * GrFont.GetHeight(g));
+            g.DrawLine(GrPen, GrX - 10f, GrY - 10f, GrX + 410f, GrY - 10f);
             foreach (string lineS in lineSA)
             {
                 g.DrawString(lineS, GrFont, Brushes.Black, GrX, y);
-                y += GrFont.GetHeight(g);
+                y += GrFont.GetHeight(g) * 1.5f;
             }
-            g.DrawString("（代替の印刷です）", GrFontS, Brushes.Black, GrX, y + 10f);
+            g.DrawString("（代替の印刷です）", GrFontS, Brushes.Black, GrX, y + 20f);
         }
 
         public static void GrMainYoko(int ymd0, int ymd1, int ymd9, int option, Graphics g)
