@@ -171,9 +171,7 @@ namespace WhiteNoise.Tests
         {
             Ui.Run(() =>
             {
-                Ui.FreshData();
-                List<string> texts;
-                FormMain form = StartTests.StartMenu(out texts);
+                FormMain form = StartTests.FreshMenu();
                 T_Single single = new T_Single();
                 try
                 {

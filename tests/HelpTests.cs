@@ -60,9 +60,7 @@ namespace WhiteNoise.Tests
         {
             Ui.Run(() =>
             {
-                Ui.FreshData();
-                List<string> texts;
-                FormMain form = StartTests.StartMenu(out texts);
+                FormMain form = StartTests.FreshMenu();
                 try
                 {
                     Ui.Call(form, "MenuHelpFirst_Click", form, EventArgs.Empty);
@@ -90,9 +88,7 @@ namespace WhiteNoise.Tests
         {
             Ui.Run(() =>
             {
-                Ui.FreshData();
-                List<string> texts;
-                FormMain form = StartTests.StartMenu(out texts);
+                FormMain form = StartTests.FreshMenu();
                 try
                 {
                     string shown = null;

@@ -48,19 +48,12 @@ namespace WhiteNoise.Tests
             Ui.Call(dialog, "textBox1_KeyDown", box, new KeyEventArgs(Keys.Return));
         }
 
-        private static FormMain Menu()
-        {
-            Ui.FreshData();
-            List<string> texts;
-            return StartTests.StartMenu(out texts);
-        }
-
         [Fact]
         public void DentalTableFollowsTheYearKiRangeAndTakesTextsFromTheMaster()
         {
             Ui.Run(() =>
             {
-                FormMain form = Menu();
+                FormMain form = StartTests.FreshMenu();
                 try
                 {
                     int[] counts = new int[3];
@@ -92,7 +85,7 @@ namespace WhiteNoise.Tests
         {
             Ui.Run(() =>
             {
-                FormMain form = Menu();
+                FormMain form = StartTests.FreshMenu();
                 try
                 {
                     Assert.Equal(DialogResult.OK, Pick(20202, (dialog, list) => Type(dialog, (Row(list, 820100328) + 1).ToString())));
@@ -129,7 +122,7 @@ namespace WhiteNoise.Tests
         {
             Ui.Run(() =>
             {
-                FormMain form = Menu();
+                FormMain form = StartTests.FreshMenu();
                 try
                 {
                     cc.Comm = 5;
@@ -158,7 +151,7 @@ namespace WhiteNoise.Tests
         {
             Ui.Run(() =>
             {
-                FormMain form = Menu();
+                FormMain form = StartTests.FreshMenu();
                 try
                 {
                     List<string> all = null;

@@ -17,9 +17,7 @@ namespace WhiteNoise.Tests
         /// <summary>The menu on fresh data, laid out 9 buttons wide (FormWidth 996).</summary>
         private static FormMain WideMenu()
         {
-            Ui.FreshData();
-            List<string> texts;
-            FormMain form = StartTests.StartMenu(out texts);
+            FormMain form = StartTests.FreshMenu();
             form.Bounds = new Rectangle(0, 0, 1000, 700);
             Ui.Call(form, "FormMain_ResizeEnd", form, EventArgs.Empty);
             return form;

@@ -14,13 +14,6 @@ namespace WhiteNoise.Tests
     /// <summary>Printing through Z_PrnDlg (J12); the printer is CUPS with a PDF queue.</summary>
     public class PrintTests
     {
-        private static FormMain Menu()
-        {
-            Ui.FreshData();
-            List<string> texts;
-            return StartTests.StartMenu(out texts);
-        }
-
         /// <summary>Runs All(optionS) with the pages kept in a preview instead of printed.</summary>
         private static PreviewPageInfo[] Preview(string optionS, out PageSettings settings, List<string> texts = null)
         {
@@ -49,7 +42,7 @@ namespace WhiteNoise.Tests
         {
             Ui.Run(() =>
             {
-                FormMain form = Menu();
+                FormMain form = StartTests.FreshMenu();
                 try
                 {
                     string folder = PdfFolder();
@@ -85,7 +78,7 @@ namespace WhiteNoise.Tests
         {
             Ui.Run(() =>
             {
-                FormMain form = Menu();
+                FormMain form = StartTests.FreshMenu();
                 try
                 {
                     cc.Menu = cc.MiOneDay;
@@ -107,7 +100,7 @@ namespace WhiteNoise.Tests
         {
             Ui.Run(() =>
             {
-                FormMain form = Menu();
+                FormMain form = StartTests.FreshMenu();
                 try
                 {
                     PageSettings settings;
@@ -167,7 +160,7 @@ namespace WhiteNoise.Tests
         {
             Ui.Run(() =>
             {
-                FormMain form = Menu();
+                FormMain form = StartTests.FreshMenu();
                 try
                 {
                     cc.Menu = cc.MrPrn;

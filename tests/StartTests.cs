@@ -19,6 +19,14 @@ namespace WhiteNoise.Tests
             return form;
         }
 
+        /// <summary>FormMain shown on a fresh data folder, its creation messages answered.</summary>
+        internal static FormMain FreshMenu()
+        {
+            Ui.FreshData();
+            List<string> texts;
+            return StartMenu(out texts);
+        }
+
         internal static void CloseMenu(FormMain form)
         {
             Ui.Answering(() => form.Close());
