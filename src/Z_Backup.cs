@@ -6,20 +6,16 @@ namespace WhiteNoise
 {
     /// <summary>
     /// Copies the data files (*.wtn of the data folder) into FolderDataS\Backup and closes.
-    /// Option 0 is the backup at the end of the program.
+    /// The option (0 at the end of the program) is unused.
     /// </summary>
     public class Z_Backup : Form
     {
-        private int Option;
-
         private System.ComponentModel.IContainer components = null;
         private Label label1;
 
         public Z_Backup(int option)
         {
             InitializeComponent();
-
-            Option = option;
         }
 
         private void Z_Backup_Shown(object sender, EventArgs e)

@@ -5,20 +5,16 @@ using System.Windows.Forms;
 namespace WhiteNoise
 {
     /// <summary>
-    /// Borderless window shown while FormMain_Load prepares the data files. Option 0 is the start.
+    /// Borderless window shown while FormMain_Load prepares the data files; the option (0) is unused.
     /// </summary>
     public class Z_Splash : Form
     {
-        private int Option;
-
         private System.ComponentModel.IContainer components = null;
         private Label label1;
 
         public Z_Splash(int option)
         {
             InitializeComponent();
-
-            Option = option;
         }
 
         private void Z_Splash_Load(object sender, EventArgs e)

@@ -426,13 +426,6 @@ namespace WhiteNoise
             return Byte2Str(b, 0, len, 0);
         }
 
-        private static void WriteStr(string fileS, long off, int len, string strS)
-        {
-            byte[] b = new byte[len];
-            Str2Byte(strS, ref b, 1);
-            FileWritePath(fileS, b, off, len);
-        }
-
         /// <summary>
         /// Makes the Versatile file and its folder when missing, then sets FolderDataS, FNpatS and
         /// the per-machine values.

@@ -171,12 +171,6 @@ namespace WhiteNoise.Tests
             return field.GetValue(target is Type ? null : target);
         }
 
-        public static void Set(object target, string name, object value)
-        {
-            FieldInfo field = target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-            field.SetValue(target, value);
-        }
-
         public static object Call(object target, string name, params object[] args)
         {
             MethodInfo method = target.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
