@@ -327,7 +327,10 @@ namespace WhiteNoise
                 {
                     Z_Msg zMsg = new Z_Msg("\r\nメニューパスワードを入力してください", 9);
                     if (zMsg.ShowDialog() != DialogResult.OK)
+                    {
+                        zMsg.Dispose();
                         return;
+                    }
                     zMsg.Dispose();
                     if (cc.CommS != cc.MenuPassS)
                     {
@@ -1114,7 +1117,8 @@ namespace WhiteNoise
             if (FormMain._mutex.WaitOne(0, false))
                 return;
             MessageBox.Show("二重起動は出来ません");
-            Application.Exit();
+            // Application.Exit has no effect before Application.Run starts the message loop.
+            Environment.Exit(0);
         }
 
         /// <summary>
@@ -1917,6 +1921,7 @@ namespace WhiteNoise
             // Index 0 is unused; buttons occupy 1 to Mtotal.
             this.ButtonA = new Button[no];
             cc.Mtotal = no - 1;
+            this.ResumeLayout(false);
             this.SuspendLayout();
             for (int index = 1; index <= cc.Mtotal; ++index)
             {

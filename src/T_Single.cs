@@ -116,10 +116,10 @@ public partial class T_Single : Form
 		cc.FontComm = this.richTextBox1.Font;
 		Z_FontSimple font_dlg = new Z_FontSimple(1,1);
 
-		// On cancel the dialog is returned from without Dispose, and the text box font stays as it
-		// was.
+		// On cancel the text box font stays as it was.
 		if(DialogResult.OK != font_dlg.ShowDialog())
 			{
+			font_dlg.Dispose();
 			return;
 			}
 		font_dlg.Dispose();

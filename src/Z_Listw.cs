@@ -69,9 +69,8 @@ namespace WhiteNoise
 
             strAll = "\r\n";
             strAll += "　　　　　　　　システム用コード";
-            // The header checks only radioAll. A search result leaves both radios cleared and
-            // falls into the else branch.
-            if (radioAll.Checked == true)
+            // A search result leaves both radios cleared; it is taken from the whole master.
+            if (radioAll.Checked == true || radioDental.Checked == false)
                 strAll += "（全項目）";
             else
                 strAll += "（歯科）";

@@ -122,7 +122,8 @@ namespace WhiteNoise
                 label1.ForeColor = System.Drawing.Color.White;
                 this.BackColor = Color.FromArgb(51, 87, 25);
 
-                textBox1.Focus();
+                // Focus() fails while the form is not yet shown; ActiveControl takes effect on show.
+                this.ActiveControl = textBox1;
             }
 
             //丸い形の窓にする
@@ -171,6 +172,11 @@ namespace WhiteNoise
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                GraPen.Dispose();
+                GraPath.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -58,7 +58,16 @@ namespace WhiteNoise
             if (printDialog1.ShowDialog() == DialogResult.OK)
             {
                 // Cancelling the dialog skips printing but still releases the fonts.
-                printDocument1.Print();
+                try
+                {
+                    printDocument1.Print();
+                }
+                catch
+                {
+                    // So does a printer error, before it goes on to the caller.
+                    cc.FontPenDispose();
+                    throw;
+                }
             }
 
             //フォントとペンを削除する
@@ -84,8 +93,13 @@ namespace WhiteNoise
             if (cc.Menu == cc.MiMeisaiMonth)
             {
                 // StartLine is passed by ref and kept in the field so the period statement resumes
-                // where the last page stopped; /100 drops the last two digits of Ymd0.
+                // where the last page stopped, and is back at 0 once it has ended; /100 drops the
+                // last two digits of Ymd0.
                 cc.GrMainMeisaiMonth(ref StartLine, (int)Ymd0 / 100, Ymd9, 1, e.Graphics);
+                if (StartLine > 0)
+                {
+                    e.HasMorePages = true;
+                }
             }
             //請求書テスト
             if (cc.Menu == cc.MrTest)
@@ -113,14 +127,17 @@ namespace WhiteNoise
 
                     if (cc.YM1st < 202004)          //2020年４月診療報酬改訂
                     {
+                        backBmp.Dispose();
                         backBmp = new Bitmap(Properties.Resources.RcptPaper2018_NoGengo);
                     }
                     if (cc.YM1st >= 202004 && cc.YM1st < 202204)          //2022年４月診療報酬改訂
                     {
+                        backBmp.Dispose();
                         backBmp = new Bitmap(Properties.Resources.RcptPaper2020);
                     }
                     if (cc.YM1st >= 202204 && cc.YM1st < 202406)          //2024年４月診療報酬改訂
                     {
+                        backBmp.Dispose();
                         backBmp = new Bitmap(Properties.Resources.RcptPaper2022);
                     }
 
@@ -153,6 +170,7 @@ namespace WhiteNoise
                     scale_y = 1.0286f * clip.Height / a_Bmp.Height;
 
                     e.Graphics.DrawImage(a_Bmp, axis_x, axis_y, a_Bmp.Width * scale_x, a_Bmp.Height * scale_y);
+                    a_Bmp.Dispose();
                 }
                 else
                 {

@@ -1,6 +1,9 @@
 // STAND-IN: the page drawing of receipts, statements and claims (a renderer not part of the given
 // code). Each routine writes plain text naming the document, its dates and its page, in the fonts
-// and pen cc.FontPenNew made, so a printed page shows what was asked. See README.md.
+// and pen cc.FontPenNew made, so a printed page shows what was asked; the period statement lists the
+// year's receipt items over as many pages as they need. See README.md.
+using System;
+using System.Collections.Generic;
 using System.Drawing;
 
 namespace WhiteNoise
@@ -40,10 +43,24 @@ namespace WhiteNoise
             GrText(g, "診療明細書（日単位）", "診療日  " + Ymd2Str(ymd0, 0), "発行日  " + Ymd2Str(ymd9, 0), "1 ページ");
         }
 
+        // Lines of the period statement on one page.
+        public const int MeisaiLines = 30;
+
+        /// <summary>
+        /// The stand-in's lines are the year's receipt items. startLine is left at the first line
+        /// of the next page, or at 0 once the statement has ended.
+        /// </summary>
         public static void GrMainMeisaiMonth(ref int startLine, int ym, int ymd9, int option, Graphics g)
         {
-            GrText(g, "診療明細書（月単位）", string.Format("診療月  {0}年{1}月", ym / 100, ym % 100), "発行日  " + Ymd2Str(ymd9, 0), string.Format("{0} 行目から", startLine + 1));
-            startLine += 1;
+            byte[] countB = new byte[4];
+            FileRead("nen", ref countB, AdrRcptCount, 4);
+            int n = Math.Min(Byte2Int(countB, 0, 4), RrPcodeA.Length);
+            int end = Math.Min(startLine + MeisaiLines, n);
+            List<string> lineSA = new List<string> { "診療明細書（月単位）", string.Format("診療月  {0}年{1}月", ym / 100, ym % 100), "発行日  " + Ymd2Str(ymd9, 0), string.Format("{0} 行目から", startLine + 1) };
+            for (int i = startLine; i < end; i++)
+                lineSA.Add(string.Format("{0,4} {1}  {2}点", i + 1, RrNameSA[i], RrTenA[i]));
+            GrText(g, lineSA.ToArray());
+            startLine = end < n ? end : 0;
         }
 
         public static void FreeB2Item(int page)

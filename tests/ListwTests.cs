@@ -176,7 +176,7 @@ namespace WhiteNoise.Tests
                     Assert.Equal(new[] { "   1 820100328 残根削合の部位を記載する" }, found);
                     Assert.Equal(new[] { "ファイルに出力しました" }, texts);
                     string file = Path.Combine(cc.FolderDataS.Replace('\\', '/'), "list2file.txt");
-                    Assert.Equal("\r\n　　　　　　　　システム用コード（歯科）\r\n\r\n   1 820100328 残根削合の部位を記載する\r\n", File.ReadAllText(file, Encoding.Default));
+                    Assert.Equal("\r\n　　　　　　　　システム用コード（全項目）\r\n\r\n   1 820100328 残根削合の部位を記載する\r\n", File.ReadAllText(file, Encoding.Default));
                 }
                 finally
                 {

@@ -192,6 +192,8 @@ namespace WhiteNoise.Tests
                     Assert.Equal(0, grid[0, 5]);
                     Assert.Equal(6, grid[1, 0]);
                     Assert.Equal(1, Focus(form));
+                    // The docked menu bar follows the window only when the layout is not left suspended.
+                    Assert.Equal(form.ClientSize.Width, Ui.Control<MenuStrip>(form, "menuStrip1").Width);
                 }
                 finally
                 {

@@ -117,6 +117,9 @@ namespace WhiteNoise.Tests
                         Assert.False(settings.Landscape);
                         Assert.Equal("A5", settings.PaperSize.PaperName);
                     }
+                    // A period statement longer than a page goes on to the next one.
+                    cc.FileWrite("nen", BitConverter.GetBytes(cc.MeisaiLines + 5), cc.AdrRcptCount, 4);
+                    Assert.Equal(2, Preview("MeisaiPrn", out settings).Length);
 
                     cc.RcYoshi = 0;
                     cc.Menu = cc.MrPrn;
