@@ -52,9 +52,7 @@ namespace WhiteNoise
         /// </summary>
         public static void GrMainMeisaiMonth(ref int startLine, int ym, int ymd9, int option, Graphics g)
         {
-            byte[] countB = new byte[4];
-            FileRead("nen", ref countB, AdrRcptCount, 4);
-            int n = Math.Min(Byte2Int(countB, 0, 4), RrPcodeA.Length);
+            int n = Math.Min(ReadItems(FNnenS).Length / RcptLen, RrPcodeA.Length);
             int end = Math.Min(startLine + MeisaiLines, n);
             List<string> lineSA = new List<string> { "診療明細書（月単位）", string.Format("診療月  {0}年{1}月", ym / 100, ym % 100), "発行日  " + Ymd2Str(ymd9, 0), string.Format("{0} 行目から", startLine + 1) };
             for (int i = startLine; i < end; i++)
