@@ -49,8 +49,7 @@ namespace WhiteNoise
         /// </summary>
         private void ButtonAlign()
         {
-            Rectangle clientRectangle = this.ClientRectangle;
-            this.panel1.Size = new Size(clientRectangle.Width, clientRectangle.Height - 25);
+            this.panel1.Size = new Size(this.ClientRectangle.Width, this.ClientRectangle.Height - 25);
             this.panel1.Location = new Point(0, 25);
             // Every cell is cleared before relayout. Cells left over from a wider layout would
             // otherwise still hold button numbers and break the rule that 0 means empty.
@@ -266,7 +265,7 @@ namespace WhiteNoise
                 // A stored size outside 5 to 18 points is reset to 0, which means "use the size
                 // from FontSizeOptimal". The reset is written back to the patient file at offset
                 // 306 (4 bytes).
-                if ((double) cc.OpFontSizeDsp != 0.0 && ((double) cc.OpFontSizeDsp < 5.0 || (double) cc.OpFontSizeDsp > 18.0))
+                if (cc.OpFontSizeDsp != 0.0 && (cc.OpFontSizeDsp < 5.0 || cc.OpFontSizeDsp > 18.0))
                 {
                     cc.OpFontSizeDsp = 0.0f;
                     cc.Float2Byte(cc.OpFontSizeDsp, ref this.AnyB);
@@ -276,14 +275,14 @@ namespace WhiteNoise
                     fontChange = 1;
                 // When OpFontSizeDsp is 0 it never equals Font5.Size, so in automatic mode the
                 // fonts are rebuilt on every open.
-                if (fontChange == 0 && (double) cc.OpFontSizeDsp != (double) cc.Font5.Size)
+                if (fontChange == 0 && cc.OpFontSizeDsp != cc.Font5.Size)
                     fontChange = 1;
                 // A stored size more than 2 points from the optimal one is replaced by the optimal
                 // size and persisted. Example: with an optimal size of 10.0, anything from 8.0 to
                 // 12.0 is accepted, and a stored 13.0 becomes 10.0.
-                if ((double) cc.OpFontSizeDsp != 0.0 && ((double) cc.OpFontSizeDsp < (double) fontSize - 2.0 || (double) cc.OpFontSizeDsp > (double) fontSize + 2.0))
+                if (cc.OpFontSizeDsp != 0.0 && (cc.OpFontSizeDsp < fontSize - 2.0 || cc.OpFontSizeDsp > fontSize + 2.0))
                 {
-                    message = "\r\n" + string.Format("それぞれの画面で表示するフォントのサイズとして{0,5:F1}が\r\n", (object) cc.OpFontSizeDsp) + "指定されていますが、この画面の大きさでは適当ではありません。\r\n\r\n" + string.Format("今後は{0,5:F1}で表示します\r\n", (object) fontSize);
+                    message = "\r\n" + string.Format("それぞれの画面で表示するフォントのサイズとして{0,5:F1}が\r\n", cc.OpFontSizeDsp) + "指定されていますが、この画面の大きさでは適当ではありません。\r\n\r\n" + string.Format("今後は{0,5:F1}で表示します\r\n", fontSize);
                     MessageBox.Show(message);
                     cc.OpFontSizeDsp = fontSize;
                     cc.Float2Byte(fontSize, ref this.AnyB);
@@ -295,7 +294,7 @@ namespace WhiteNoise
                     // Font3 to Font7 span size - 2 to size + 2; for size 10 they are 8, 9, 10, 11
                     // and 12 points. Each old font is disposed before its replacement is created.
                     float size = cc.OpFontSizeDsp;
-                    if ((double) size == 0.0)
+                    if (size == 0.0)
                         size = fontSize;
                     if (cc.Font3 != null)
                         cc.Font3.Dispose();
@@ -323,7 +322,7 @@ namespace WhiteNoise
                 // Menus flagged with 1 in MenuOpenB need the menu password when one is set. The
                 // dialog leaves the entered text in cc.CommS, which is compared here. Cancel
                 // returns without opening.
-                if (cc.Menu >= 0 && !string.IsNullOrEmpty(cc.MenuPassS) && cc.MenuOpenB[cc.Menu] == (byte) 1)
+                if (cc.Menu >= 0 && !string.IsNullOrEmpty(cc.MenuPassS) && cc.MenuOpenB[cc.Menu] == 1)
                 {
                     Z_Msg zMsg = new Z_Msg("\r\nメニューパスワードを入力してください", 9);
                     if (zMsg.ShowDialog() != DialogResult.OK)
@@ -352,7 +351,7 @@ namespace WhiteNoise
                     int version = cc.CipherIntDecode(this.AnyB);
                     if (cc.Version < version)
                     {
-                        MessageBox.Show(string.Format("{0} 以降のバージョンを使ってください 0", (object) version));
+                        MessageBox.Show(string.Format("{0} 以降のバージョンを使ってください 0", version));
                         Process.GetCurrentProcess().Kill();
                     }
                     // A window narrower than 400 px, or a very flat one, gets no screen opened.
@@ -1099,11 +1098,11 @@ namespace WhiteNoise
             // The first row scrolls to the top marker so the heading above it shows. The last row
             // scrolls to the bottom marker.
             if (row == 0)
-                this.panel1.ScrollControlIntoView((Control) this.pictureBox0);
+                this.panel1.ScrollControlIntoView(this.pictureBox0);
             else if (row >= this.RowLast)
-                this.panel1.ScrollControlIntoView((Control) this.pictureBox1);
+                this.panel1.ScrollControlIntoView(this.pictureBox1);
             else
-                this.panel1.ScrollControlIntoView((Control) this.ButtonA[no]);
+                this.panel1.ScrollControlIntoView(this.ButtonA[no]);
             this.ButtonA[no].Select();
         }
 
@@ -1141,7 +1140,7 @@ namespace WhiteNoise
                 int oldTop = cc.Byte2Int(this.AnyB, 4, 4);
                 int oldWidth = cc.Byte2Int(this.AnyB, 8, 4);
                 int oldHeight = cc.Byte2Int(this.AnyB, 12, 4);
-                Rectangle workingArea = Screen.GetWorkingArea((Control) this);
+                Rectangle workingArea = Screen.GetWorkingArea(this);
                 int areaWidth = workingArea.Width;
                 int areaHeight = workingArea.Height;
                 // Position and size are saved as parts per 10000 of the screen's working area, so
@@ -1247,8 +1246,8 @@ namespace WhiteNoise
             this.Col = 0;
             this.RowcolA = new int[this.Rowz, this.Colz];
             this.FlagClick = 0;
-            cc.GrBitmap = new Bitmap((Image) Resources.RcptPaper2018_NoGengo);
-            cc.GrG = Graphics.FromImage((Image) cc.GrBitmap);
+            cc.GrBitmap = new Bitmap(Resources.RcptPaper2018_NoGengo);
+            cc.GrG = Graphics.FromImage(cc.GrBitmap);
             // This timer only delays single clicks; see Timer1_Tick.
             this.Timer1 = new System.Windows.Forms.Timer()
             {
@@ -1304,8 +1303,7 @@ namespace WhiteNoise
             cc.BikoSA[85] = "【紙】先月保留分";
             cc.BikoSA[86] = "【紙】未来院の返戻";
             cc.BikoSA[89] = "【紙】その他";
-            int fontCount = cc.FontNameSA.Length;
-            for (int index = 0; index < fontCount; ++index)
+            for (int index = 0; index < cc.FontNameSA.Length; ++index)
             {
                 cc.FontNameSA[index] = "";
                 cc.FontCA[index] = '?';
@@ -1315,8 +1313,8 @@ namespace WhiteNoise
             // A trailing backslash (byte 92), as at a drive root, is dropped so later
             // "\\Readme.txt" joins do not double the separator. The value comes from the working
             // directory.
-            if (exeLength > 0 && this.AnyB[exeLength - 1] == (byte) 92)
-                cc.FolderExeS = cc.Byte2Str(this.AnyB, 0, exeLength - 1, (byte) 0);
+            if (exeLength > 0 && this.AnyB[exeLength - 1] == 92)
+                cc.FolderExeS = cc.Byte2Str(this.AnyB, 0, exeLength - 1, 0);
             if (exeLength <= 0)
                 cc.FolderExeS = "";
             string versatilePath = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\WhiteNoise\\Versatile.wtn";
@@ -1335,12 +1333,12 @@ namespace WhiteNoise
             // full-width characters are made half-width. The flags below are set when a given
             // digit sequence appears anywhere in those digits.
             cc.FileRead("pat", ref this.AnyB, 904, 60);
-            string clinicS = cc.Byte2Str(this.AnyB, 0, 60, (byte) 0);
+            string clinicS = cc.Byte2Str(this.AnyB, 0, 60, 0);
             clinicS = cc.StrDelBlank(clinicS, 0);
             cc.Str2Byte(clinicS, ref this.AnyB, 0);
             cc.ByteZen2Han(this.AnyB, ref hanB);
             int digitCount = cc.ByteNumExtraction(hanB, ref this.AnyB, 0);
-            string digitsS = cc.Byte2Str(this.AnyB, 0, digitCount, (byte) 0);
+            string digitsS = cc.Byte2Str(this.AnyB, 0, digitCount, 0);
             if (digitsS.IndexOf((46555432).ToString()) >= 0)
                 cc.FlagBradalia = 1;
             if (digitsS.IndexOf((99921422).ToString()) >= 0)
@@ -1352,19 +1350,19 @@ namespace WhiteNoise
             cc.SsVarClear();
             int maxCount = 0;
             int count = 0;
-            // Scans every existing year file from 1989 to this year and keeps the largest 4-byte
-            // count found at offset 199991. A file that fails to read keeps the count from the
-            // previous year.
+            // Scans every existing year file from 1989 to this year and keeps the largest count of
+            // receipt items found at AdrRcptCount. A file that fails to read keeps the count from
+            // the previous year.
             for (int year = 1989; year <= cc.Today / 10000; ++year)
             {
-                string nenPath = cc.FolderDataS + string.Format("\\{0}.wtn", (object) year);
+                string nenPath = cc.FolderDataS + string.Format("\\{0}.wtn", year);
                 if (File.Exists(nenPath))
                 {
                     try
                     {
                         FileStream fileStream = new FileStream(nenPath, FileMode.Open, FileAccess.Read)
                         {
-                            Position = 199991L
+                            Position = cc.AdrRcptCount
                         };
                         fileStream.Read(this.AnyB, 0, 4);
                         count = cc.Byte2Int(this.AnyB, 0, 4);
@@ -1372,7 +1370,7 @@ namespace WhiteNoise
                     }
                     catch (Exception ex)
                     {
-                        string message = "error 1055\r\n" + ex.Message + "\r\n\r\n" + string.Format("{0}   {1}\r\n", (object) year, (object) count);
+                        string message = "error 1055\r\n" + ex.Message + "\r\n\r\n" + string.Format("{0}   {1}\r\n", year, count);
                         MessageBox.Show(message);
                     }
                     if (maxCount < count)
@@ -1432,7 +1430,7 @@ namespace WhiteNoise
             // yyyy0101.
             for (int year = 1989; year <= cc.Today / 10000; ++year)
             {
-                cc.FNnenS = cc.FolderDataS + string.Format("\\{0}.wtn", (object) year);
+                cc.FNnenS = cc.FolderDataS + string.Format("\\{0}.wtn", year);
                 if (File.Exists(cc.FNnenS))
                     cc.InitNen(year * 10000 + 101, 0);
             }
@@ -1440,11 +1438,11 @@ namespace WhiteNoise
             // master files, with cc.Year and YearKi set to that year first.
             for (int year = cc.Today / 10000 - 1; year <= cc.Today / 10000; ++year)
             {
-                cc.FNnenS = cc.FolderDataS + string.Format("\\{0}.wtn", (object) year);
+                cc.FNnenS = cc.FolderDataS + string.Format("\\{0}.wtn", year);
                 cc.Year = year;
                 if (!File.Exists(cc.FNnenS))
                 {
-                    string message = string.Format("{0}年の年間ファイル({0}.wtn)が存在しないので新しく作ります", (object) year);
+                    string message = string.Format("{0}年の年間ファイル({0}.wtn)が存在しないので新しく作ります", year);
                     MessageBox.Show(message);
                     cc.YearKi = year * 10;
                     // Each missing master overwrites the code. The number shown is therefore the
@@ -1488,7 +1486,7 @@ namespace WhiteNoise
                         missing = 18;
                     if (missing > 0)
                     {
-                        message = string.Format("{0}年のマスターファイルが存在しないため\r\n\r\n年間ファイルを作ることができません\r\n\r\nここで終了します {1}", (object) year, (object) missing);
+                        message = string.Format("{0}年のマスターファイルが存在しないため\r\n\r\n年間ファイルを作ることができません\r\n\r\nここで終了します {1}", year, missing);
                         MessageBox.Show(message);
                         Process.GetCurrentProcess().Kill();
                         return;
@@ -1504,7 +1502,7 @@ namespace WhiteNoise
                         int result = cc.UpdateRcpt(year);
                         if (result == 1 || result == 2 || result == 9)
                         {
-                            message = "年間ファイルを作成することが出来ません\r\n\r\n" + string.Format("{0} - {1}\r\n\r\n", (object) year, (object) result) + "ここで終了します";
+                            message = "年間ファイルを作成することが出来ません\r\n\r\n" + string.Format("{0} - {1}\r\n\r\n", year, result) + "ここで終了します";
                             MessageBox.Show(message);
                             File.Delete(cc.FNnenS);
                             Process.GetCurrentProcess().Kill();
@@ -1538,7 +1536,7 @@ namespace WhiteNoise
             }
             else
             {
-                Rectangle workingArea = Screen.GetWorkingArea((Control) this);
+                Rectangle workingArea = Screen.GetWorkingArea(this);
                 int areaWidth = workingArea.Width;
                 int areaHeight = workingArea.Height;
                 // This is the inverse of the save in FormMain_FormClosing. For example, 1920 *
@@ -1563,17 +1561,15 @@ namespace WhiteNoise
                 cc.FontMeiryo.Dispose();
             cc.FontMeiryo = new Font("メイリオ", 12f);
             string dataReadme = cc.FolderDataS + "\\Readme.txt";
-            string dataReadmeUpper = dataReadme.ToUpper();
             string exeReadme = cc.FolderExeS + "\\Readme.txt";
-            string exeReadmeUpper = exeReadme.ToUpper();
             // The paths are compared upper-cased because Windows paths ignore case, so no copy is
             // made when the exe and data folders are the same place. A failed copy is reported and
             // startup continues.
-            if (File.Exists(exeReadme) && exeReadmeUpper != dataReadmeUpper)
+            if (File.Exists(exeReadme) && exeReadme.ToUpper() != dataReadme.ToUpper())
             {
                 try
                 {
-                    File.Copy(exeReadme, cc.FolderDataS + "\\Readme.txt", true);
+                    File.Copy(exeReadme, dataReadme, true);
                 }
                 catch (Exception ex)
                 {
@@ -1601,8 +1597,8 @@ namespace WhiteNoise
             // FileWrite("nen") writes to the file named by FNnenS, so FNnenS is pointed at the
             // current year here. AnyB still holds the value written to the patient file just
             // above.
-            cc.FNnenS = cc.FolderDataS + string.Format("\\{0}.wtn", (object) (cc.Today / 10000));
-            cc.FileWrite("nen", this.AnyB, 199987, 4);
+            cc.FNnenS = cc.FolderDataS + string.Format("\\{0}.wtn", cc.Today / 10000);
+            cc.FileWrite("nen", this.AnyB, cc.AdrFileRandom, 4);
             // Index 0 is the unknown entry, and 1 to 47 follow the standard prefecture numbering.
             // KenKoikiA below uses the same index, with 0 at index 0.
             cc.KenSA[0] = "？県";
@@ -1707,13 +1703,13 @@ namespace WhiteNoise
             int saveResult = cc.TmpSave(cc.Today / 10000 - 1, 1);
             if (saveResult >= 4)
             {
-                string message = string.Format("年間ファイルが壊れている可能性があります  1, {0}, {1}, {2}", (object) saveResult, (object) cc.CommA[0], (object) cc.CommA[1]);
+                string message = string.Format("年間ファイルが壊れている可能性があります  1, {0}, {1}, {2}", saveResult, cc.CommA[0], cc.CommA[1]);
                 MessageBox.Show(message);
             }
             saveResult = cc.TmpSave(cc.Today / 10000, 0);
             if (saveResult >= 4)
             {
-                string message = string.Format("年間ファイルが壊れている可能性があります  0, {0}, {1}, {2}", (object) saveResult, (object) cc.CommA[0], (object) cc.CommA[1]);
+                string message = string.Format("年間ファイルが壊れている可能性があります  0, {0}, {1}, {2}", saveResult, cc.CommA[0], cc.CommA[1]);
                 MessageBox.Show(message);
             }
             this.Activate();
@@ -1726,8 +1722,7 @@ namespace WhiteNoise
             this.label7.Font = cc.FontFix;
             this.label8.Font = cc.FontFix;
             this.SuspendLayout();
-            int menuCount = cc.MenuSA.Length;
-            for (int index = 0; index < menuCount; ++index)
+            for (int index = 0; index < cc.MenuSA.Length; ++index)
                 cc.MenuSA[index] = "";
             // Menu numbers are assigned in list order starting at 1, and each M* field records its
             // own number. ButtonAlign's section starts (11, 22, 33, 43, 55, 66, 78), the
@@ -1935,7 +1930,7 @@ namespace WhiteNoise
                 };
                 this.ButtonA[index].MouseDown += new MouseEventHandler(this.FormMain_MouseDown);
                 this.ButtonA[index].PreviewKeyDown += new PreviewKeyDownEventHandler(this.FormMain_PreviewKeyDown);
-                this.panel1.Controls.Add((Control) this.ButtonA[index]);
+                this.panel1.Controls.Add(this.ButtonA[index]);
             }
             this.ResumeLayout();
             this.ButtonAlign();
@@ -1943,7 +1938,7 @@ namespace WhiteNoise
             // Focus saved by FormMain_FormClosing. A number not in the grid lands on (0, 0)
             // through No2Rowcol.
             cc.FileRead("pat", ref this.AnyB, 2125, 1);
-            this.FocusNo = (int) this.AnyB[0];
+            this.FocusNo = this.AnyB[0];
             if (this.FocusNo == this.FocusNoEnd)
                 this.FocusNo = 1;
             int row;
@@ -1951,10 +1946,10 @@ namespace WhiteNoise
             this.No2Rowcol(this.FocusNo, out row, out col);
             this.Col = col;
             this.ButtonFocus(row, col);
-            this.Text = string.Format("　　　WhiteNoise　　　　　{0}", (object) cc.Ymd2Str(cc.Today, 20));
+            this.Text = string.Format("　　　WhiteNoise　　　　　{0}", cc.Ymd2Str(cc.Today, 20));
             if (cc.FlagUser >= 8)
             {
-                this.Text = this.Text + string.Format("　　　{0} x {1}", (object) cc.FormWidth, (object) cc.FormHeight);
+                this.Text = this.Text + string.Format("　　　{0} x {1}", cc.FormWidth, cc.FormHeight);
             }
             // An empty stored start password is filled from the fixed copy. If the two still
             // differ, a message is shown and startup goes on.
@@ -1968,8 +1963,7 @@ namespace WhiteNoise
             // ends the process.
             if (cc.KidoPassPatS != "")
             {
-                string prompt = "\r\n起動パスワードを入力してください";
-                Z_Msg zMsg = new Z_Msg(prompt, 9);
+                Z_Msg zMsg = new Z_Msg("\r\n起動パスワードを入力してください", 9);
                 if (zMsg.ShowDialog() != DialogResult.OK)
                 {
                     zMsg.Activate();
@@ -2290,10 +2284,10 @@ namespace WhiteNoise
                 int beforeLength = cc.Str2Byte("==========　Ａ５　ファイルの種類", ref searchBeforeB, 0);
                 int end = cc.ByteFind(cc.HugeB, start, length - start, searchBeforeB, beforeLength);
                 fileStream.Close();
-                cc.CommS = "\r\n" + cc.Byte2Str(cc.HugeB, start, end - start, (byte) 0);
+                cc.CommS = "\r\n" + cc.Byte2Str(cc.HugeB, start, end - start, 0);
                 cc.FlagFloatFirst = 1;
                 cc.zTxtonlyManual = new Z_Txtonly("Help first");
-                this.AddOwnedForm((Form) cc.zTxtonlyManual);
+                this.AddOwnedForm(cc.zTxtonlyManual);
                 cc.zTxtonlyManual.Show();
                 cc.zTxtonlyManual.Activate();
             }
@@ -2311,10 +2305,10 @@ namespace WhiteNoise
             {
                 cc.FlagFloatManual = 1;
                 cc.zTxtonlyManual = new Z_Txtonly("Help manual");
-                this.AddOwnedForm((Form) cc.zTxtonlyManual);
+                this.AddOwnedForm(cc.zTxtonlyManual);
                 cc.zTxtonlyManual.Show();
                 cc.zTxtonlyManualEx = new Z_Txtonly("Help manual ex");
-                this.AddOwnedForm((Form) cc.zTxtonlyManualEx);
+                this.AddOwnedForm(cc.zTxtonlyManualEx);
                 cc.zTxtonlyManualEx.Show();
                 cc.zTxtonlyManual.Activate();
             }
@@ -2399,16 +2393,16 @@ namespace WhiteNoise
             this.label1.TabIndex = 0;
             this.label1.Text = "label1";
             this.panel1.AutoScroll = true;
-            this.panel1.Controls.Add((Control) this.pictureBox0);
-            this.panel1.Controls.Add((Control) this.pictureBox1);
-            this.panel1.Controls.Add((Control) this.label8);
-            this.panel1.Controls.Add((Control) this.label7);
-            this.panel1.Controls.Add((Control) this.label6);
-            this.panel1.Controls.Add((Control) this.label5);
-            this.panel1.Controls.Add((Control) this.label4);
-            this.panel1.Controls.Add((Control) this.label3);
-            this.panel1.Controls.Add((Control) this.label2);
-            this.panel1.Controls.Add((Control) this.label1);
+            this.panel1.Controls.Add(this.pictureBox0);
+            this.panel1.Controls.Add(this.pictureBox1);
+            this.panel1.Controls.Add(this.label8);
+            this.panel1.Controls.Add(this.label7);
+            this.panel1.Controls.Add(this.label6);
+            this.panel1.Controls.Add(this.label5);
+            this.panel1.Controls.Add(this.label4);
+            this.panel1.Controls.Add(this.label3);
+            this.panel1.Controls.Add(this.label2);
+            this.panel1.Controls.Add(this.label1);
             this.panel1.Location = new Point(55, 78);
             this.panel1.Name = "panel1";
             this.panel1.Size = new Size(690, 326);
@@ -2466,19 +2460,19 @@ namespace WhiteNoise
             this.label2.TabIndex = 1;
             this.label2.Text = "label2";
             this.menuStrip1.ImageScalingSize = new Size(24, 24);
-            this.menuStrip1.Items.AddRange(new ToolStripItem[2]
+            this.menuStrip1.Items.AddRange(new ToolStripItem[]
             {
-                (ToolStripItem) this.MenuFile,
-                (ToolStripItem) this.MenuHelp
+                this.MenuFile,
+                this.MenuHelp
             });
             this.menuStrip1.Location = new Point(0, 0);
             this.menuStrip1.Name = "menuStrip1";
             this.menuStrip1.Size = new Size(800, 33);
             this.menuStrip1.TabIndex = 2;
             this.menuStrip1.Text = "menuStrip1";
-            this.MenuFile.DropDownItems.AddRange(new ToolStripItem[1]
+            this.MenuFile.DropDownItems.AddRange(new ToolStripItem[]
             {
-                (ToolStripItem) this.MenuFileExit
+                this.MenuFileExit
             });
             this.MenuFile.Name = "MenuFile";
             this.MenuFile.Size = new Size(98, 29);
@@ -2487,11 +2481,11 @@ namespace WhiteNoise
             this.MenuFileExit.Size = new Size(270, 34);
             this.MenuFileExit.Text = "アプリケーションの終了";
             this.MenuFileExit.Click += new EventHandler(this.MenuFileExit_Click);
-            this.MenuHelp.DropDownItems.AddRange(new ToolStripItem[3]
+            this.MenuHelp.DropDownItems.AddRange(new ToolStripItem[]
             {
-                (ToolStripItem) this.MenuHelpManual,
-                (ToolStripItem) this.MenuHelpFirst,
-                (ToolStripItem) this.MenuHelpAbout
+                this.MenuHelpManual,
+                this.MenuHelpFirst,
+                this.MenuHelpAbout
             });
             this.MenuHelp.Name = "MenuHelp";
             this.MenuHelp.Size = new Size(95, 29);
@@ -2512,8 +2506,8 @@ namespace WhiteNoise
             this.AutoScaleDimensions = new SizeF(10f, 18f);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.ClientSize = new Size(800, 450);
-            this.Controls.Add((Control) this.panel1);
-            this.Controls.Add((Control) this.menuStrip1);
+            this.Controls.Add(this.panel1);
+            this.Controls.Add(this.menuStrip1);
             this.Icon = (Icon) componentResourceManager.GetObject("$this.Icon");
             this.MainMenuStrip = this.menuStrip1;
             this.Name = nameof (FormMain);
