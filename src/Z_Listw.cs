@@ -4112,8 +4112,8 @@ namespace WhiteNoise
 
             // The master is read once per load. Each line is compared against every table entry,
             // so the work grows with lines times Total.
-            StreamReader sr4 = new StreamReader(cc.MasterFileS("Comment"), System.Text.Encoding.Default);
-            while ((strAll = sr4.ReadLine()) != null)
+            StreamReader sr = new StreamReader(cc.MasterFileS("Comment"), System.Text.Encoding.Default);
+            while ((strAll = sr.ReadLine()) != null)
             {
                 string[] AnyArray = cc.StrDelDoubleQuotation(strAll).Split(',');
                 // The nine-digit code is built from fields 2, 3 and 4 of the master line. Fields
@@ -4156,7 +4156,7 @@ namespace WhiteNoise
                     }
                 }
             }
-            sr4.Dispose();
+            sr.Dispose();
         }
 
         private void listBox1_DoubleClick(object sender, EventArgs e)

@@ -128,15 +128,15 @@ namespace WhiteNoise
             buttonOK.BringToFront();
 
 
-            cc.RECT vecpadding;
+            cc.RECT rect;
             // EM_SETRECT narrows the text area to leave 15 px on the left and right; it reads the
             // client rectangle after the resize above.
-            vecpadding.Left = 15;                               //パディング
-            vecpadding.Top = textBox99.ClientRectangle.Top;
-            vecpadding.Right = textBox99.ClientRectangle.Right - 15;  //ノートパッドサイズ
-            vecpadding.Bottom = textBox99.ClientRectangle.Bottom;
+            rect.Left = 15;                               //パディング
+            rect.Top = textBox99.ClientRectangle.Top;
+            rect.Right = textBox99.ClientRectangle.Right - 15;  //ノートパッドサイズ
+            rect.Bottom = textBox99.ClientRectangle.Bottom;
 
-            cc.SendMessage(textBox99.Handle, cc.LibWndMsg.EM_SETRECT, System.IntPtr.Zero, ref vecpadding);
+            cc.SendMessage(textBox99.Handle, cc.EM_SETRECT, System.IntPtr.Zero, ref rect);
 
 
         }

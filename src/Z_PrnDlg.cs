@@ -95,7 +95,7 @@ namespace WhiteNoise
                 // StartLine is passed by ref and kept in the field so the period statement resumes
                 // where the last page stopped, and is back at 0 once it has ended; /100 drops the
                 // last two digits of Ymd0.
-                cc.GrMainMeisaiMonth(ref StartLine, (int)Ymd0 / 100, Ymd9, 1, e.Graphics);
+                cc.GrMainMeisaiMonth(ref StartLine, Ymd0 / 100, Ymd9, 1, e.Graphics);
                 if (StartLine > 0)
                 {
                     e.HasMorePages = true;

@@ -136,12 +136,7 @@ namespace WhiteNoise
             public int Bottom;
         }
 
-        public static class LibWndMsg
-        {
-            public const int EM_SETRECT = 0xB3;
-        }
-
-        public const int EM_SETRECT = LibWndMsg.EM_SETRECT;
+        public const int EM_SETRECT = 0xB3;
 
         [DllImport("user32.dll")]
         public static extern IntPtr SendMessage(IntPtr hWnd, int msg, IntPtr wParam, ref RECT lParam);
@@ -190,8 +185,8 @@ namespace WhiteNoise
             int value = 0;
             for (int i = off; i < off + len && i < b.Length; ++i)
             {
-                if (b[i] >= (byte) '0' && b[i] <= (byte) '9')
-                    value = value * 10 + (b[i] - (byte) '0');
+                if (b[i] >= '0' && b[i] <= '9')
+                    value = value * 10 + (b[i] - '0');
             }
             return value;
         }
@@ -282,7 +277,7 @@ namespace WhiteNoise
             int n = 0;
             for (int i = start; i < srcB.Length && srcB[i] != 0 && n < dstB.Length - 1; ++i)
             {
-                if (srcB[i] >= (byte) '0' && srcB[i] <= (byte) '9')
+                if (srcB[i] >= '0' && srcB[i] <= '9')
                     dstB[n++] = srcB[i];
             }
             dstB[n] = 0;
