@@ -4,7 +4,6 @@ using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
 using System.Drawing.Printing;
-using System.Security.Cryptography;
 
 namespace WhiteNoise
 {
@@ -46,7 +45,7 @@ public partial class T_Single : Form
 		{
 		// The buffer holds 255 characters; the path is returned as is, even if the call fails.
 		StringBuilder myPath = new StringBuilder(255);
-		SHGetSpecialFolderPath((System.IntPtr)0, (System.Text.StringBuilder)myPath, folderCSIDL, false);
+		SHGetSpecialFolderPath(IntPtr.Zero, myPath, folderCSIDL, false);
 		return(myPath.ToString());
 		}
 
@@ -57,7 +56,7 @@ public partial class T_Single : Form
 	private TextBox textBox2;
 	private TextBox textBox3;
 	private ListBox listBox1;
-	private Button button1;
+	private Button buttonLineSpace;
 	private Button buttonFirstList;
 	private Label label5;
 	private TextBox textBox5;
@@ -81,7 +80,7 @@ public partial class T_Single : Form
 	private byte FlagDsp; 
 	private int SelNo;
 
-	private void button1_Click(object sender, EventArgs e)
+	private void buttonLineSpace_Click(object sender, EventArgs e)
 		{
 		// cbSize must equal the marshalled size of PARAFORMAT2, or the rich edit control may
 		// reject the message; only the line spacing field is applied because dwMask is

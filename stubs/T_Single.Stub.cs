@@ -1,4 +1,4 @@
-// STAND-IN: the half of T_Single that is not part of the given code (its controls, constructor,
+// STAND-IN: the half of T_Single that is not part of this source (its controls, constructor,
 // FirstList, listBox1_DoubleClick and PARAFORMAT2). It lays out the declared controls, lists the
 // current year's receipt items and shows a double-clicked row in richTextBox1. See README.md.
 using System;
@@ -146,7 +146,7 @@ public partial class T_Single
 		this.buttonList2File = NewButton("ファイルへ", 125, 450, this.buttonList2File_Click);
 		this.buttonPrn = NewButton("印刷", 240, 450, this.buttonPrn_Click);
 		this.buttonFont = NewButton("フォント", 355, 450, this.buttonFont_Click);
-		this.button1 = NewButton("行間", 470, 450, this.button1_Click);
+		this.buttonLineSpace = NewButton("行間", 470, 450, this.buttonLineSpace_Click);
 		this.buttonOK = NewButton("OK", 585, 450, this.buttonOK_Click);
 		this.buttonCancel = NewButton("閉じる", 630, 8, this.buttonCancel_Click);
 		this.numericUpDown1 = new NumericUpDown();
@@ -161,7 +161,7 @@ public partial class T_Single
 		this.printDialog1.Document = this.printDocument1;
 		this.SuspendLayout();
 		this.ClientSize = new Size(760, 490);
-		this.Controls.AddRange(new Control[] { this.label1, this.label2, this.label3, this.label5, this.label8, this.label9, this.label99, this.textBox1, this.textBox2, this.textBox3, this.textBox5, this.textBox9, this.listBox1, this.richTextBox1, this.buttonFirstList, this.buttonList2File, this.buttonPrn, this.buttonFont, this.button1, this.buttonOK, this.buttonCancel, this.numericUpDown1, this.panel1 });
+		this.Controls.AddRange(new Control[] { this.label1, this.label2, this.label3, this.label5, this.label8, this.label9, this.label99, this.textBox1, this.textBox2, this.textBox3, this.textBox5, this.textBox9, this.listBox1, this.richTextBox1, this.buttonFirstList, this.buttonList2File, this.buttonPrn, this.buttonFont, this.buttonLineSpace, this.buttonOK, this.buttonCancel, this.numericUpDown1, this.panel1 });
 		this.Name = "T_Single";
 		this.Load += new EventHandler(this.T_Single_Load);
 		this.ResumeLayout(false);

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace WhiteNoise.Tests
 {
-    /// <summary>The notices Z_MsgFont and Z_Msg (J11) and the list window T_Single (J13).</summary>
+    /// <summary>The notices Z_MsgFont and Z_Msg and the list window T_Single.</summary>
     public class DialogTests
     {
         private static DialogResult Show(Form dialog, Func<Form, bool> answer)
@@ -153,7 +153,7 @@ namespace WhiteNoise.Tests
 
                     // Line spacing keeps the user's selection.
                     rich.Select(2, 3);
-                    Ui.Call(single, "button1_Click", single, EventArgs.Empty);
+                    Ui.Call(single, "buttonLineSpace_Click", single, EventArgs.Empty);
                     Assert.Equal(2, rich.SelectionStart);
                     Assert.Equal(3, rich.SelectionLength);
                 }
