@@ -1,5 +1,5 @@
-// STAND-IN: the page drawing of receipts, statements and claims (a renderer not part of the given
-// code). Each routine writes plain text naming the document, its dates and its page, in the fonts
+// STAND-IN: the page drawing of receipts, statements and claims (a renderer not part of this
+// source). Each routine writes plain text naming the document, its dates and its page, in the fonts
 // and pen cc.FontPenNew made, so a printed page shows what was asked; the period statement lists the
 // year's receipt items over as many pages as they need. See README.md.
 using System;

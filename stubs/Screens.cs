@@ -1,4 +1,4 @@
-// STAND-IN: the screens the main menu opens. Their contents are not part of the given code; each
+// STAND-IN: the screens the main menu opens. Their contents are not part of this source; each
 // stand-in is a plain modal window titled with its menu's text, placed where the menu window
 // is, closed by Esc. See README.md.
 using System.Drawing;

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace WhiteNoise.Tests
 {
-    /// <summary>Closing and starting again (J6) and the start password (J2).</summary>
+    /// <summary>Closing and starting again and the start password.</summary>
     public class CloseTests
     {
         private static int[] Geometry()

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace WhiteNoise.Tests
 {
-    /// <summary>The Help menu: manual, first-use practice and version (J7 to J9).</summary>
+    /// <summary>The Help menu: manual, first-use practice and version.</summary>
     public class HelpTests
     {
         private static bool Enabled(FormMain form, string item)

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace WhiteNoise.Tests
 {
-    /// <summary>The system-code picker Z_Listw (J10), opened directly as a screen would.</summary>
+    /// <summary>The system-code picker Z_Listw, opened directly as a screen would.</summary>
     public class ListwTests
     {
         /// <summary>Opens Z_Listw for yearKi and hands it to work once shown; returns its result.</summary>

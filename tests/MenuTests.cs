@@ -9,7 +9,7 @@ using Xunit;
 
 namespace WhiteNoise.Tests
 {
-    /// <summary>The menu's moves, relayout and the checks before a screen opens (J3 to J5).</summary>
+    /// <summary>The menu's moves, relayout and the checks before a screen opens.</summary>
     public class MenuTests
     {
         internal const string Expiry = "このアプリケーションは有効期限を過ぎています\r\n下のサイトから新しいものをダウンロードしてください\r\n\r\n　http://software-download.example/\r\n";

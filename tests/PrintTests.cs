@@ -11,7 +11,7 @@ using Xunit;
 
 namespace WhiteNoise.Tests
 {
-    /// <summary>Printing through Z_PrnDlg (J12); the printer is CUPS with a PDF queue.</summary>
+    /// <summary>Printing through Z_PrnDlg; the printer is CUPS with a PDF queue.</summary>
     public class PrintTests
     {
         /// <summary>Runs All(optionS) with the pages kept in a preview instead of printed.</summary>
